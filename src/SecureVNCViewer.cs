@@ -12,9 +12,7 @@ using System.Security.Authentication;
 using System.Security.Cryptography.X509Certificates;
 using System.Threading;
 using System.Windows.Forms;
-using Tamir.SharpSsh;
 using Tamir.SharpSsh.jsch;
-using Tamir.SharpSsh.java;
 
 namespace Torteno.DesktopProcess.SecureVNCViewer
 {
@@ -82,21 +80,21 @@ namespace Torteno.DesktopProcess.SecureVNCViewer
 
 		/// <summary>
 		/// Copies the viewer's plain bytes into the TLS stream and re-arms the read. A zero-byte
-		/// read means the peer closed, and the pump stops.
+		/// read means the peer closed, and the pump stops. So does a read or write on a stream
+		/// that the window closed once the viewer exited.
 		/// </summary>
 		private void ForwardUnencryptedData(IAsyncResult result)
 		{
-			int bytesRead = unencryptedStream.EndRead(result);
+			try {
+				int bytesRead = unencryptedStream.EndRead(result);
 
-			if (bytesRead > 0) {
-				encryptedStream.Write(unencryptedBuffer, 0, bytesRead);
-
-				try {
+				if (bytesRead > 0) {
+					encryptedStream.Write(unencryptedBuffer, 0, bytesRead);
 					unencryptedStream.BeginRead(unencryptedBuffer, 0, unencryptedBuffer.Length,
 					                            new AsyncCallback(ForwardUnencryptedData), this);
-				} catch(ObjectDisposedException exception) {
-					string reason = exception.Message;
 				}
+			} catch(Exception exception) {
+				string reason = exception.Message;
 			}
 		}
 
@@ -105,27 +103,34 @@ namespace Torteno.DesktopProcess.SecureVNCViewer
 		/// </summary>
 		private void ForwardEncryptedData(IAsyncResult result)
 		{
-			int bytesRead = encryptedStream.EndRead(result);
+			try {
+				int bytesRead = encryptedStream.EndRead(result);
 
-			if (bytesRead > 0) {
-				unencryptedStream.Write(encryptedBuffer, 0, bytesRead);
-
-				try {
+				if (bytesRead > 0) {
+					unencryptedStream.Write(encryptedBuffer, 0, bytesRead);
 					encryptedStream.BeginRead(encryptedBuffer, 0, encryptedBuffer.Length,
 					                          new AsyncCallback(ForwardEncryptedData), this);
-				} catch(ObjectDisposedException exception) {
-					string reason = exception.Message;
 				}
+			} catch(Exception exception) {
+				string reason = exception.Message;
 			}
 		}
 
 		/// <summary>
 		/// Accepts a single viewer connection, then starts both directions of the pump: viewer to
-		/// TLS and TLS to viewer.
+		/// TLS and TLS to viewer. Once the window has stopped the listener, as when the viewer
+		/// exits without connecting, there is nothing to accept and nothing starts.
 		/// </summary>
 		private void TunnelSSLData(IAsyncResult result)
 		{
-			TcpClient client = unencryptedListener.EndAcceptTcpClient(result);
+			TcpClient client;
+
+			try {
+				client = unencryptedListener.EndAcceptTcpClient(result);
+			} catch(ObjectDisposedException) {
+				return;
+			}
+
 			unencryptedStream = client.GetStream();
 			unencryptedStream.BeginRead(unencryptedBuffer, 0, unencryptedBuffer.Length,
 			                            new AsyncCallback(ForwardUnencryptedData), this);
@@ -586,9 +591,8 @@ namespace Torteno.DesktopProcess.SecureVNCViewer
 			StringBuilder builder = new StringBuilder();
 
 			foreach (byte octet in fingerprint) {
-				// Octets are not zero-padded, so {0x0A, 0xFF} becomes "A:FF" rather than "0A:FF".
-				// This output does not round-trip through the compact form GetCertHashString uses.
-				builder.AppendFormat("{0}:", Convert.ToString(octet, 16).ToUpper());
+				// Two hex digits an octet, so {0x0A, 0xFF} becomes "0A:FF".
+				builder.AppendFormat("{0:X2}:", octet);
 			}
 
 			// Drops the trailing colon. An empty array gives a length of -1 here and throws.

@@ -1,0 +1,9 @@
+namespace Torteno.DesktopProcess.SecureVNCViewer
+{
+	public enum ConnectionMode
+	{
+		NoEncryption,
+		SSH,
+		SSL
+	}
+}
