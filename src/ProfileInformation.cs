@@ -13,6 +13,15 @@ namespace Torteno.DesktopProcess.SecureVNCViewer
 		{
 			get { return (ProfileCollection) base[""]; }
 		}
+
+		/// <summary>
+		/// Writes the whole section on every save. Mono's default, modified-only mode writes no
+		/// entry of a section that has not changed, so saving the other section lost them.
+		/// </summary>
+		protected override string SerializeSection(ConfigurationElement parentElement, string name, ConfigurationSaveMode saveMode)
+		{
+			return base.SerializeSection(parentElement, name, ConfigurationSaveMode.Full);
+		}
 	}
 
 	public class ProfileCollection : ConfigurationElementCollection

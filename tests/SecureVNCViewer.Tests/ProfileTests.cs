@@ -7,17 +7,20 @@ namespace Torteno.DesktopProcess.SecureVNCViewer.Tests
 {
 	public class ProfileTests
 	{
+		private static ConfigurationSection ReadSection(string name)
+		{
+			return ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None).Sections[name];
+		}
+
 		private static ProfileInformation ReadProfiles()
 		{
-			Configuration configuration = ConfigurationManager.OpenExeConfiguration(ConfigurationUserLevel.None);
-
-			return (ProfileInformation) configuration.Sections["profiles"];
+			return (ProfileInformation) ReadSection("profiles");
 		}
 
 		[Fact]
 		public void SavingWritesTheProfileWithItsOptionsAndSavingTheSameNameReplacesIt()
 		{
-			using (Window window = new Window())
+			using (Window window = new Window("", "<knownHost host=\"srv\" key=\"QUJD\" />"))
 			using (DialogAnswers answers = new DialogAnswers(dialog => {
 				SSHOptions options = (SSHOptions) dialog;
 
@@ -44,6 +47,7 @@ namespace Torteno.DesktopProcess.SecureVNCViewer.Tests
 				Assert.Equal(new[] { "office" }, ReadProfiles().Profiles.Cast<Profile>().Select(p => p.Name));
 				Assert.Equal("localhost:2", ReadProfiles().Profiles["office"].RemoteHost);
 				Assert.Equal(new[] { "office" }, window.Control<ComboBox>("profileComboBox").Items.Cast<string>());
+				Assert.Equal(new[] { "srv" }, ((KnownHostInformation) ReadSection("knownHosts")).KnownHosts.Cast<KnownHost>().Select(k => k.Host));
 			}
 		}
 

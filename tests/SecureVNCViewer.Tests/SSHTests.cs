@@ -93,7 +93,7 @@ namespace Torteno.DesktopProcess.SecureVNCViewer.Tests
 		[Fact]
 		public void AnUnknownHostIsAskedForAndKeptAndAnUnknownUserIsRefusedWithNoViewer()
 		{
-			using (Window window = new Window())
+			using (Window window = new Window("<profile name=\"office\" remoteHost=\"srv:1\" />"))
 			using (DialogAnswers answers = new DialogAnswers(Options("svv-no-such-user"))) {
 				string viewer = window.Viewer("echo \"$@\" > \"$0.args\"");
 
@@ -107,6 +107,7 @@ namespace Torteno.DesktopProcess.SecureVNCViewer.Tests
 				KnownHost accepted = ((KnownHostInformation) configuration.Sections["knownHosts"]).KnownHosts.Cast<KnownHost>().Single();
 				Assert.Equal("localhost", accepted.Host);
 				Assert.Equal(ServerHostKey(), accepted.Key);
+				Assert.NotNull(((ProfileInformation) configuration.Sections["profiles"]).Profiles["office"]);
 			}
 		}
 	}
