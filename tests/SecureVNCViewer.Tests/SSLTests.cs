@@ -63,22 +63,29 @@ namespace Torteno.DesktopProcess.SecureVNCViewer.Tests
 			using (Window window = new Window())
 			using (DialogAnswers answers = new DialogAnswers(dialog => DialogResult.Yes)) {
 				X509Certificate2 certificate = ServerCertificate(window.Folder);
-				Task<string> received = SSHTests.Answer(server, stream => {
+				Func<Stream, Stream> secure = stream => {
 					SslStream secured = new SslStream(stream);
 
 					secured.AuthenticateAsServer(certificate, false, SslProtocols.Tls12, false);
 					return secured;
-				});
+				};
+				Task<string> received = SSHTests.Answer(server, secure);
 				string viewer = window.Viewer(SSHTests.ExchangingViewer);
 
 				window.Fill("localhost::" + ((IPEndPoint) server.LocalEndpoint).Port, "/bin/bash", viewer + " {H}::{P}", "sslRadioButton");
 				window.Click("connectButton");
 
-				Assert.Equal(new[] { "Trust server certificate?" }, answers.Seen);
 				Assert.Equal("pong\n", File.ReadAllText(viewer + ".reply"));
 				Assert.Equal("ping", received.Result);
-				// The pump's pending reads end on the streams that the window closed, on threads
-				// of their own.
+
+				// Again, with a viewer that exits without connecting.
+				SSHTests.Answer(server, secure);
+				window.Type("viewerProgramTextBox", "/bin/true");
+				window.Click("connectButton");
+
+				Assert.Equal(new[] { "Trust server certificate?", "Trust server certificate?" }, answers.Seen);
+				// The pump's pending reads and the listener's accept end on what the window closed,
+				// on threads of their own.
 				Thread.Sleep(1000);
 				Assert.True(window.Form.Visible);
 			}
