@@ -351,8 +351,10 @@ namespace Torteno.DesktopProcess.SecureVNCViewer
 
 		private void argumentsHelpLabel_MouseEnter(object sender, EventArgs e)
 		{
+			// Shown below the label: Mono puts a tooltip under the mouse pointer otherwise, which
+			// leaves the label and hides the tooltip again at once.
 			argumentsHelpToolTip.Show("{H} - Host to establish the connection to\n{P} - Port to connect to",
-			                          argumentsHelpLabel);
+			                          argumentsHelpLabel, 0, argumentsHelpLabel.Height);
 		}
 
 		private void argumentsHelpLabel_MouseLeave(object sender, EventArgs e)
