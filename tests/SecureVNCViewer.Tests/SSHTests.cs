@@ -18,6 +18,8 @@ namespace Torteno.DesktopProcess.SecureVNCViewer.Tests
 	{
 		private static readonly string User = Environment.GetEnvironmentVariable("SVV_SSH_USER");
 		private static readonly string Key  = Environment.GetEnvironmentVariable("SVV_SSH_KEY");
+		// The file that the initial command makes, where the SSH user may write.
+		private static readonly string Ran  = Path.Combine(Path.GetTempPath(), "svv-ran-" + Path.GetRandomFileName());
 
 		/// <summary>
 		/// The viewer stand-in: sends "ping" to {H}::{P} and keeps the answer's first line.
@@ -55,8 +57,6 @@ namespace Torteno.DesktopProcess.SecureVNCViewer.Tests
 				return (dialog.Text == "Yes/No?") ? DialogResult.Yes : DialogResult.OK;
 			};
 		}
-
-		private static readonly string Ran = Path.Combine(Path.GetTempPath(), "svv-ran-" + Path.GetRandomFileName());
 
 		private static string ServerHostKey()
 		{

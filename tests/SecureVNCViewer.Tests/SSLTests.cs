@@ -54,7 +54,7 @@ namespace Torteno.DesktopProcess.SecureVNCViewer.Tests
 			}
 		}
 
-		public static void Main()
+		private static void Main()
 		{
 			TcpListener server = new TcpListener(IPAddress.Loopback, 0);
 
