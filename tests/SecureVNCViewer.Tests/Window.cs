@@ -95,12 +95,18 @@ namespace Torteno.DesktopProcess.SecureVNCViewer.Tests
 		public DialogAnswers(Func<Form, DialogResult> answer)
 		{
 			timer = new System.Threading.Timer(state => {
-				foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList()) {
-					if (dialog.Modal && dialog.IsHandleCreated && answered.Add(dialog)) {
-						dialog.BeginInvoke((Action) (() => {
-							Seen.Add(dialog.Text);
-							dialog.DialogResult = answer(dialog);
-						}));
+				lock (answered) {
+					try {
+						foreach (Form dialog in Application.OpenForms.Cast<Form>().ToList()) {
+							if (dialog.Modal && dialog.IsHandleCreated && answered.Add(dialog)) {
+								dialog.BeginInvoke((Action) (() => {
+									Seen.Add(dialog.Text);
+									dialog.DialogResult = answer(dialog);
+								}));
+							}
+						}
+					} catch (InvalidOperationException) {
+						// The forms changed on their own thread meanwhile: the next tick looks again.
 					}
 				}
 			}, null, 100, 100);
