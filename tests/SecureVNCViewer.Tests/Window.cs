@@ -69,7 +69,7 @@ namespace Torteno.DesktopProcess.SecureVNCViewer.Tests
 		{
 			string path = Path.Combine(Folder, "viewer.sh");
 
-			File.WriteAllText(path, script.Replace("\r", ""));
+			File.WriteAllText(path, script);
 			return path;
 		}
 
