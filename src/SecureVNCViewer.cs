@@ -153,8 +153,7 @@ namespace Torteno.DesktopProcess.SecureVNCViewer
 			errorMessage = "";
 
 			if (match.Groups["display"].Success) {
-				// The digits are not range-checked. A value too large for Int32 throws
-				// OverflowException from Convert.ToInt32.
+				// IsInputValid has checked that the digits give a port of 65535 at most.
 				remotePort = 5900 + Convert.ToInt32(match.Groups["display"].Value);
 			} else if (match.Groups["port"].Success) {
 				remotePort = Convert.ToInt32(match.Groups["port"].Value);
@@ -258,22 +257,24 @@ namespace Torteno.DesktopProcess.SecureVNCViewer
 					sshSession.setPortForwardingL(connectionPort, "127.0.0.1", remotePort);
 				}
 			} else if (sslRadioButton.Checked) {
-				encryptedClient = new TcpClient(remoteHost, remotePort);
-				encryptedStream = new SslStream(encryptedClient.GetStream(), false,
-				                                new RemoteCertificateValidationCallback(ValidateServerCertificate),
-				                                new LocalCertificateSelectionCallback(SelectClientCertificate));
-				
-				// Create a socket to act as the proxy between the unencrypted VNC viewer and the remote host
-				unencryptedListener = new TcpListener(IPAddress.Loopback, 0);
-
-				// Add the client certificate (if one has been specified)
-				X509CertificateCollection clientCertificates = new X509CertificateCollection();
-
-				if (parameters.ContainsKey("clientCertificateFingerprint")) {
-					clientCertificates.Add(GetCertificate(parameters["clientCertificateFingerprint"]));
-				}
-
+				// A host that cannot be reached and a client certificate missing from the store end in
+				// the error dialog too.
 				try {
+					encryptedClient = new TcpClient(remoteHost, remotePort);
+					encryptedStream = new SslStream(encryptedClient.GetStream(), false,
+					                                new RemoteCertificateValidationCallback(ValidateServerCertificate),
+					                                new LocalCertificateSelectionCallback(SelectClientCertificate));
+				
+					// Create a socket to act as the proxy between the unencrypted VNC viewer and the remote host
+					unencryptedListener = new TcpListener(IPAddress.Loopback, 0);
+
+					// Add the client certificate (if one has been specified)
+					X509CertificateCollection clientCertificates = new X509CertificateCollection();
+
+					if (parameters.ContainsKey("clientCertificateFingerprint")) {
+						clientCertificates.Add(GetCertificate(parameters["clientCertificateFingerprint"]));
+					}
+
 					encryptedStream.AuthenticateAsClient(remoteHost, clientCertificates,
 					                                     SslProtocols.Tls12 | SslProtocols.Tls11 | SslProtocols.Tls,
 					                                     true);
@@ -298,6 +299,10 @@ namespace Torteno.DesktopProcess.SecureVNCViewer
 					}
 
 					encryptedClient.Close();
+				} catch (SocketException exception) {
+					errorMessage = exception.Message;
+				} catch (ArgumentException exception) {
+					errorMessage = exception.Message;
 				}
 			} else {
 				connectionPort = remotePort;
@@ -472,7 +477,13 @@ namespace Torteno.DesktopProcess.SecureVNCViewer
 			// string passing here also matches there.
 			Regex remoteHostRegex = new Regex(@"^(?<remoteHost>[0-9a-zA-Z\.\-]+)((:(?<display>\d+))|(::(?<port>\d+))){0,1}$");
 
-			if (!remoteHostRegex.IsMatch(remoteHostTextBox.Text)) {
+			Match remoteHostMatch = remoteHostRegex.Match(remoteHostTextBox.Text);
+			int   port;
+			// The display or port must give a TCP port: 65535 at most.
+			bool  portInRange = Int32.TryParse("0" + remoteHostMatch.Groups["display"].Value + remoteHostMatch.Groups["port"].Value, out port)
+			                    && (port <= (remoteHostMatch.Groups["display"].Success ? 65535 - 5900 : 65535));
+
+			if (!remoteHostMatch.Success || !portInRange) {
 				MessageBox.Show("Please provide a VNC host string in \"hostname[:display | ::port]\" format.", "Error",
 				                MessageBoxButtons.OK, MessageBoxIcon.Error);
 				remoteHostTextBox.Focus();
@@ -562,12 +573,13 @@ namespace Torteno.DesktopProcess.SecureVNCViewer
 		{
 			StringDictionary substrings = new StringDictionary();
 
-			foreach (string substring in certificateSubject.Split(',')) {
-				string [] parts = substring.Trim().Split('=');
+			foreach (string substring in Regex.Split(certificateSubject, @",(?=(?:[^""]*""[^""]*"")*[^""]*$)")) {
+				string [] parts = substring.Trim().Split(new char [] { '=' }, 2);
 
 				// Each comma-separated part must contain "=". A part without it makes parts[1]
-				// throw, and a value that itself contains a comma is split apart. For example
-				// "CN=a, O=b" gives {CN: a, O: b}. Keys are case-insensitive in StringDictionary.
+				// throw. A comma or "=" inside a quoted value does not split it. For example
+				// "CN=a, O=b" gives {CN: a, O: b} and O="a, b" gives {O: "a, b"}, quotes kept. Keys are
+				// case-insensitive in StringDictionary.
 				substrings[parts[0]] = parts[1];
 			}
 

@@ -27,6 +27,7 @@ namespace Torteno.DesktopProcess.SecureVNCViewer.Tests
 		[InlineData("host:abc", "/bin/bash", "noEncryptionRadioButton")]
 		[InlineData("localhost:1", "", "noEncryptionRadioButton")]
 		[InlineData("localhost:1", "/bin/bash", null)]
+		[InlineData("localhost::1", "/bin/bash", "sslRadioButton")]
 		public void AMistakeShowsAnErrorAndStartsNoViewer(string host, string viewerProgram, string mode)
 		{
 			using (Window window = new Window())

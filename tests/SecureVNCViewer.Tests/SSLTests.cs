@@ -16,12 +16,13 @@ namespace Torteno.DesktopProcess.SecureVNCViewer.Tests
 	public class SSLTests
 	{
 		/// <summary>
-		/// A self-signed certificate for CN=localhost with its private key, made by openssl.
+		/// A self-signed certificate for CN=localhost with its private key, made by openssl. Its
+		/// organization holds a comma.
 		/// </summary>
 		private static X509Certificate2 ServerCertificate(string folder)
 		{
 			string pfx = Path.Combine(folder, "server.pfx");
-			string commands = "openssl req -x509 -newkey rsa:2048 -nodes -days 2 -subj /CN=localhost -keyout server.key -out server.crt"
+			string commands = "openssl req -x509 -newkey rsa:2048 -nodes -days 2 -subj '/CN=localhost/O=Acme, Inc.' -keyout server.key -out server.crt"
 			                  + " && openssl pkcs12 -export -legacy -passout pass:test -inkey server.key -in server.crt -out server.pfx";
 			ProcessStartInfo startInfo = new ProcessStartInfo("/bin/bash", "-c \"" + commands + "\"");
 
@@ -61,7 +62,13 @@ namespace Torteno.DesktopProcess.SecureVNCViewer.Tests
 			server.Start();
 
 			using (Window window = new Window())
-			using (DialogAnswers answers = new DialogAnswers(dialog => DialogResult.Yes)) {
+			using (DialogAnswers answers = new DialogAnswers(dialog => {
+				if (dialog is SSLOptions) {
+					((SSLOptions) dialog).ClientCertificateFingerprint = "0123456789ABCDEF0123456789ABCDEF01234567";
+				}
+
+				return (dialog.Text == "Trust server certificate?") ? DialogResult.Yes : DialogResult.OK;
+			})) {
 				X509Certificate2 certificate = ServerCertificate(window.Folder);
 				Func<Stream, Stream> secure = stream => {
 					SslStream secured = new SslStream(stream);
@@ -83,7 +90,11 @@ namespace Torteno.DesktopProcess.SecureVNCViewer.Tests
 				window.Type("viewerProgramTextBox", "/bin/true");
 				window.Click("connectButton");
 
-				Assert.Equal(new[] { "Trust server certificate?", "Trust server certificate?" }, answers.Seen);
+				// Again, with a client certificate that the user's store does not hold.
+				window.Click("optionsButton");
+				window.Click("connectButton");
+
+				Assert.Equal(new[] { "Trust server certificate?", "Trust server certificate?", "SSL options", "Error" }, answers.Seen);
 				// The pump's pending reads and the listener's accept end on what the window closed,
 				// on threads of their own.
 				Thread.Sleep(1000);
