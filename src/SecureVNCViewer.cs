@@ -479,7 +479,8 @@ namespace Torteno.DesktopProcess.SecureVNCViewer
 
 			Match remoteHostMatch = remoteHostRegex.Match(remoteHostTextBox.Text);
 			int   port;
-			// The display or port must give a TCP port: 65535 at most.
+			// The display or port, at most one of which is there, must give a TCP port: 65535 at
+			// most.
 			bool  portInRange = Int32.TryParse("0" + remoteHostMatch.Groups["display"].Value + remoteHostMatch.Groups["port"].Value, out port)
 			                    && (port <= (remoteHostMatch.Groups["display"].Success ? 65535 - 5900 : 65535));
 
@@ -578,8 +579,8 @@ namespace Torteno.DesktopProcess.SecureVNCViewer
 
 				// Each comma-separated part must contain "=". A part without it makes parts[1]
 				// throw. A comma or "=" inside a quoted value does not split it. For example
-				// "CN=a, O=b" gives {CN: a, O: b} and O="a, b" gives {O: "a, b"}, quotes kept. Keys are
-				// case-insensitive in StringDictionary.
+				// "CN=a, O=b" gives {CN: a, O: b} and O="a, b" gives {O: "a, b"}, quotes kept.
+				// Keys are case-insensitive in StringDictionary.
 				substrings[parts[0]] = parts[1];
 			}
 
