@@ -93,8 +93,7 @@ namespace Torteno.DesktopProcess.SecureVNCViewer
 					unencryptedStream.BeginRead(unencryptedBuffer, 0, unencryptedBuffer.Length,
 					                            new AsyncCallback(ForwardUnencryptedData), this);
 				}
-			} catch(Exception exception) {
-				string reason = exception.Message;
+			} catch(Exception) {
 			}
 		}
 
@@ -111,8 +110,7 @@ namespace Torteno.DesktopProcess.SecureVNCViewer
 					encryptedStream.BeginRead(encryptedBuffer, 0, encryptedBuffer.Length,
 					                          new AsyncCallback(ForwardEncryptedData), this);
 				}
-			} catch(Exception exception) {
-				string reason = exception.Message;
+			} catch(Exception) {
 			}
 		}
 
