@@ -557,13 +557,13 @@ namespace Torteno.DesktopProcess.SecureVNCViewer
 		/// </summary>
 		protected static int FindUnusedLocalPort()
 		{
-			TcpListener sslListener = new TcpListener(IPAddress.Loopback, 0);
+			TcpListener listener = new TcpListener(IPAddress.Loopback, 0);
 
-			sslListener.Start();
+			listener.Start();
 
-			int port = ((IPEndPoint) sslListener.LocalEndpoint).Port;
+			int port = ((IPEndPoint) listener.LocalEndpoint).Port;
 
-			sslListener.Stop();
+			listener.Stop();
 
 			return port;
 		}
