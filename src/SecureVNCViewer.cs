@@ -480,7 +480,7 @@ namespace Torteno.DesktopProcess.SecureVNCViewer
 			// The display or port, at most one of which is there, must give a TCP port: 65535 at
 			// most.
 			bool  portInRange = Int32.TryParse("0" + remoteHostMatch.Groups["display"].Value + remoteHostMatch.Groups["port"].Value, out port)
-			                    && (port <= (remoteHostMatch.Groups["display"].Success ? 65535 - 5900 : 65535));
+			                    && (port <= (remoteHostMatch.Groups["display"].Success ? IPEndPoint.MaxPort - 5900 : IPEndPoint.MaxPort));
 
 			if (!remoteHostMatch.Success || !portInRange) {
 				MessageBox.Show("Please provide a VNC host string in \"hostname[:display | ::port]\" format.", "Error",
