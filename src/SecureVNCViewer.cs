@@ -798,7 +798,7 @@ namespace Torteno.DesktopProcess.SecureVNCViewer
 			// Only host-key confirmations are persisted. The stored key is read back with
 			// Convert.FromBase64String when the repository is built.
 			if ((result == DialogResult.Yes) && message.StartsWith("The authenticity of host ")) {
-				knownHostInformation.KnownHosts.Add(new KnownHost((string) sshSession.getHost(), 
+				knownHostInformation.KnownHosts.Add(new KnownHost(sshSession.getHost(), 
 				                                                  sshSession.getHostKey().getKey()));
 				configuration.Save();
 			}
